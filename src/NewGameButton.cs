@@ -41,9 +41,9 @@ public class NewGameButton : MonoBehaviour {
         }
 
 
-        if (!PlayerPrefs.HasKey("PlayerPlayerScore"))
+        if (!PlayerPrefs.HasKey("CurrentPlayerScore"))
         {
-            PlayerPrefs.SetInt("PlayerPlayerScore", 0);
+            PlayerPrefs.SetInt("CurrentPlayerScore", 0);
         }
 
         if (!PlayerPrefs.HasKey("PlayerCurrentHealth") || PlayerPrefs.GetInt("PlayerCurrentHealth") <= 0)
