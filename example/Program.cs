@@ -159,7 +159,7 @@ public static class Program
             else if (words[0] == "gizmos" && words.Length == 1)
                 Engine.DrawGizmos();
             else if (words[0] == "show" && words.Length == 1)
-                Console.WriteLine("Scene " + Engine.SceneName + ": " + string.Join(", ", Engine.Objects.Select(o => o.name)));
+                Console.WriteLine("Scene " + Engine.SceneName + " (listener volume " + AudioListener.volume + "): " + string.Join(", ", Engine.Objects.Select(o => o.name)));
             else if (words[0] == "show" && target != null && rest == "")
                 Show(target);
             else if (words[0] == "prefs" && words.Length == 1)
