@@ -136,6 +136,8 @@ public static class Program
             Application.LoadLevel(args[0]);
         else
             Application.LoadLevel(0);
+        // The first frame loads the scene, the second starts its scripts.
+        Engine.Frame();
         Engine.Frame();
 
         string line;
