@@ -26,12 +26,12 @@ namespace UnityEngine
             if (gameObject != null)
             {
                 Engine.objects.Remove(gameObject);
-                foreach (var component in gameObject.components)
-                    component.destroyed = true;
+                foreach (var each in gameObject.components)
+                    each.destroyed = true;
             }
-            var component2 = obj as Component;
-            if (component2 != null)
-                component2.gameObject.components.Remove(component2);
+            var component = obj as Component;
+            if (component != null)
+                component.gameObject.components.Remove(component);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -234,11 +234,12 @@ namespace UnityEngine
 
     public struct Quaternion { }
 
+    /// <summary>
+    /// Holds no value: nothing is drawn.
+    /// </summary>
     public struct Color
     {
-        public float r, g, b, a;
-
-        public static Color black { get { return new Color { a = 1 }; } }
+        public static Color black { get { return new Color(); } }
     }
 
     public static class Application
