@@ -148,6 +148,7 @@ public static class Program
                 continue;
             string rest;
             var target = Find(words.Skip(1).ToArray(), out rest);
+            var by = GameObject.Find(rest == "" ? "Player" : rest);
             float seconds;
             KeyCode key;
             if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], out seconds))
@@ -156,8 +157,8 @@ public static class Program
                 Engine.Click(target, rest == "" ? null : rest);
             else if (words[0] == "key" && words.Length == 2 && Enum.TryParse(words[1], out key))
                 Engine.Key(key);
-            else if (words[0] == "touch" && target != null && GameObject.Find(rest == "" ? "Player" : rest) != null)
-                Engine.Touch(target, GameObject.Find(rest == "" ? "Player" : rest));
+            else if (words[0] == "touch" && target != null && by != null)
+                Engine.Touch(target, by);
             else if (words[0] == "gizmos" && words.Length == 1)
                 Engine.DrawGizmos();
             else if (words[0] == "show" && words.Length == 1)

@@ -195,8 +195,10 @@ public static class Engine
     /// </summary>
     static void Send(MonoBehaviour script, string message, params object[] args)
     {
+        if (!script)
+            return;
         var method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        if (!script || method == null)
+        if (method == null)
             return;
         try
         {
