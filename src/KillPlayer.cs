@@ -22,9 +22,7 @@ public class KillPlayer : MonoBehaviour {
         {
             print("00000000000054540");
 
+            levelManager.RespawnPlayer();
         }
-
-        // Runs for any collider entering the trigger; the name check above only logs.
-        levelManager.RespawnPlayer();
     }
 }

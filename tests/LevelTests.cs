@@ -46,7 +46,6 @@ public class LevelTests : GameTest
 
     [Theory]
     [InlineData("KillZone", "Player")]
-    [InlineData("KillZone", "snail 3 2")]
     [InlineData("Spikes", "Player")]
     public void DeathPlaysItsEffectsThenOpensTheContinueScene(string zone, string by)
     {
@@ -75,6 +74,8 @@ public class LevelTests : GameTest
     {
         PlayerPrefs.SetInt("PlayerCurrentHealth", 5);
         Play("Level 1");
+        Engine.Touch(Find("KillZone"), Find("snail 3 2"));
+        Assert.False(Get<AudioSource>("PlayerDeathSound").isPlaying);
         Engine.Touch(Find("Spikes"), Find("snail 3 2"));
         Assert.Equal(5, PlayerPrefs.GetInt("PlayerCurrentHealth"));
         Engine.Touch(Find("Spikes"), Find("Player"));
