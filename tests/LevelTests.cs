@@ -45,15 +45,15 @@ public class LevelTests : GameTest
     }
 
     [Theory]
-    [InlineData("KillZone", "Player")]
-    [InlineData("Spikes", "Player")]
-    public void DeathPlaysItsEffectsThenOpensTheContinueScene(string zone, string by)
+    [InlineData("KillZone")]
+    [InlineData("Spikes")]
+    public void DeathPlaysItsEffectsThenOpensTheContinueScene(string zone)
     {
         PlayerPrefs.SetInt("PlayerCurrentHealth", 1);
         PlayerPrefs.SetInt("PlayerMaxHealth", 5);
         PlayerPrefs.SetInt("CurrentPlayerScore", 120);
         Play("Level 1");
-        Engine.Touch(Find(zone), Find(by));
+        Engine.Touch(Find(zone), Find("Player"));
         var player = Get<PlayerController>("Player");
         Assert.True(Get<AudioSource>("PlayerDeathSound").isPlaying);
         Assert.False(Get<AudioSource>("LevelMusic").isPlaying);
