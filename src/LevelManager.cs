@@ -131,14 +131,12 @@ public class LevelManager : MonoBehaviour {
         if (M_Mute)
         {
             AudioSource audio = steveGameObject.GetComponent<AudioSource>();
-            AudioSource GetAudio = audio.GetComponent<AudioSource>();
-            GetAudio.mute = true;
+            audio.mute = true;
         }
         else
         {
             AudioSource audio = steveGameObject.GetComponent<AudioSource>();
-            AudioSource GetAudio = audio.GetComponent<AudioSource>();
-            GetAudio.mute = false;
+            audio.mute = false;
 
         }
     }

@@ -102,16 +102,14 @@ public class MuteSpecificAudio : MonoBehaviour {
         if (M_Mute)
         {
             AudioSource audio = steveGameObject.GetComponent<AudioSource>();
-            AudioSource GetAudio = audio.GetComponent<AudioSource>();
-            GetAudio.mute = true;
+            audio.mute = true;
             renderer.sprite = button.buttonUp;
         }
 
         else
         {
             AudioSource audio = steveGameObject.GetComponent<AudioSource>();
-            AudioSource GetAudio = audio.GetComponent<AudioSource>();
-            GetAudio.mute = false;
+            audio.mute = false;
 
             renderer.sprite = button.buttonDown;
         }
