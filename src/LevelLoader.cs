@@ -24,7 +24,7 @@ public class LevelLoader : MonoBehaviour {
 
     PlayerController player;
 
-    CameraController2 cameraa;
+    CameraController2 cameraController;
 
     public AudioSource EndLevelSoundEffect;
     public AudioSource LevelMusic;
@@ -52,7 +52,7 @@ public class LevelLoader : MonoBehaviour {
 
         player = FindObjectOfType<PlayerController>();
 
-        cameraa = FindObjectOfType<CameraController2>();
+        cameraController = FindObjectOfType<CameraController2>();
 
 
 
@@ -129,7 +129,7 @@ public class LevelLoader : MonoBehaviour {
         }
 
         LevelMusic.Stop();
-        cameraa.IsFollowing = false;
+        cameraController.IsFollowing = false;
         player.IsControlled = false;
         yield return new WaitForSeconds (5f);
 

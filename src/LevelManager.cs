@@ -27,7 +27,7 @@ public class LevelManager : MonoBehaviour {
     int levelm;
     bool levelm2;
 
-    CameraController2 cameraa;
+    CameraController2 cameraController;
 
     public AudioSource PlayerDeathSound;
 
@@ -40,7 +40,7 @@ public class LevelManager : MonoBehaviour {
 
 
         player = FindObjectOfType<PlayerController>();
-        cameraa = FindObjectOfType<CameraController2>();
+        cameraController = FindObjectOfType<CameraController2>();
         healthmanager = FindObjectOfType<HealthManager>();
         
         
@@ -91,7 +91,7 @@ public class LevelManager : MonoBehaviour {
         AudioSource audio = steveGameObject.GetComponent<AudioSource>();
         audio.Stop();
 
-        cameraa.IsFollowing = false;
+        cameraController.IsFollowing = false;
         player.canfire = false;
 
             // The particle spawns 0.6 units behind the player: at x - 0.6 when facing right, x +
