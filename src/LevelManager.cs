@@ -24,8 +24,8 @@ public class LevelManager : MonoBehaviour {
 
 
     public bool M_Mute;
-    int levelm;
-    bool levelm2;
+    int muteValue;
+    bool isMuted;
 
     CameraController2 cameraController;
 
@@ -149,15 +149,15 @@ public class LevelManager : MonoBehaviour {
 
 
 
-        levelm = PlayerPrefs.GetInt("LevelMusic");
+        muteValue = PlayerPrefs.GetInt("LevelMusic");
 
         // Only the stored value 1 mutes. A missing key reads 0, so music plays by default.
-        if (levelm == 1)
+        if (muteValue == 1)
 
 
         {
 
-            levelm2 = true;
+            isMuted = true;
 
 
 
@@ -166,13 +166,13 @@ public class LevelManager : MonoBehaviour {
         else
         {
 
-            levelm2 = false;
+            isMuted = false;
 
         }
 
 
 
-        return levelm2;
+        return isMuted;
         
 
 

@@ -10,8 +10,8 @@ public class MuteSounds : MonoBehaviour {
     public AudioSource ClickSound;
 
 
-    int levelm;
-    bool levelm2;
+    int muteValue;
+    bool isMuted;
 
     // Use this for initialization
     void Start () {
@@ -50,15 +50,15 @@ public class MuteSounds : MonoBehaviour {
     public bool SoundsStatus()
     {
 
-        levelm = PlayerPrefs.GetInt("MuteSounds");
+        muteValue = PlayerPrefs.GetInt("MuteSounds");
 
         // 1 means muted; any other or missing value leaves sound on.
-        if (levelm == 1)
+        if (muteValue == 1)
 
 
         {
 
-            levelm2 = true;
+            isMuted = true;
 
 
 
@@ -67,13 +67,13 @@ public class MuteSounds : MonoBehaviour {
         else
         {
 
-            levelm2 = false;
+            isMuted = false;
 
         }
 
 
 
-        return levelm2;
+        return isMuted;
 
 
 

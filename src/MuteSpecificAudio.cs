@@ -6,8 +6,8 @@ public class MuteSpecificAudio : MonoBehaviour {
 
     public bool M_Mute;
 
-    int levelm;
-    bool levelm2;
+    int muteValue;
+    bool isMuted;
 
 
 
@@ -58,14 +58,14 @@ public class MuteSpecificAudio : MonoBehaviour {
 
 
 
-        levelm = PlayerPrefs.GetInt("LevelMusic");
+        muteValue = PlayerPrefs.GetInt("LevelMusic");
 
-        if (levelm == 1)
+        if (muteValue == 1)
 
 
         {
 
-            levelm2 = true;
+            isMuted = true;
 
 
 
@@ -74,13 +74,13 @@ public class MuteSpecificAudio : MonoBehaviour {
         else
         {
 
-            levelm2 = false;
+            isMuted = false;
 
         }
 
 
 
-        return levelm2;
+        return isMuted;
 
         
 
