@@ -17,7 +17,7 @@ public class LevelManager : MonoBehaviour {
     public int pointPenaltyOnDeath;
 
     public float respawnDelay;
-    private float pos4;
+    private float particleOffset;
 
     public HealthManager healthmanager;
     public GameObject steveGameObject;
@@ -96,13 +96,13 @@ public class LevelManager : MonoBehaviour {
 
             // The particle spawns 0.6 units behind the player: at x - 0.6 when facing right, x +
             // 0.6 when facing left.
-            pos4 = .6f;
+            particleOffset = .6f;
             if(player.transform.localScale.x < 0)
             {
-                pos4 = -pos4;
+                particleOffset = -particleOffset;
             }
 
-        Instantiate(deathParticle, new Vector3(player.transform.position.x - pos4, player.transform.position.y, player.transform.position.z), player.transform.rotation);
+        Instantiate(deathParticle, new Vector3(player.transform.position.x - particleOffset, player.transform.position.y, player.transform.position.z), player.transform.rotation);
 	
         // Input, sprite and motion stay off until the scene is replaced.
         player.enabled = false;
