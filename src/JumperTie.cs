@@ -3,7 +3,7 @@ using UnityEngine;
 public class JumperTie : MonoBehaviour {
 
     AudioSource jumpSoundEffect;
-    GameObject coinsSound;
+    GameObject jumpSoundObject;
     public float jumpHeight = 5.0f;
 
 
@@ -12,8 +12,8 @@ public class JumperTie : MonoBehaviour {
     void Start () {
 
         // An object named "JumpSoundEffect" must exist, or Start throws on the null result.
-        coinsSound = GameObject.Find("JumpSoundEffect");
-        jumpSoundEffect = coinsSound.GetComponent<AudioSource>();
+        jumpSoundObject = GameObject.Find("JumpSoundEffect");
+        jumpSoundEffect = jumpSoundObject.GetComponent<AudioSource>();
 
     }
 
